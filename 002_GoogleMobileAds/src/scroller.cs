@@ -1,0 +1,28 @@
+using UnityEngine;
+
+public class scroller : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+	
+	/// <summary>
+	/// Up maps to the left drag and down to the right drag of the child ScrollLevel.
+	/// </summary>
+	public void UpArrowPressed()
+	{
+		ScrollLevel scroll = GetComponentInChildren<ScrollLevel>();
+		scroll.DraggedOnLeft();
+	}
+	
+	public void DownArrowPressed()
+	{
+		ScrollLevel scroll = GetComponentInChildren<ScrollLevel>();
+		scroll.DraggedOnRight();
+	}
+}
