@@ -3,6 +3,9 @@ using UnityEngine;
 [System.Serializable]
 public partial class ObjectSpin : MonoBehaviour
 {
+	// Degrees per second about each axis.
+	public float DegreesX, DegreesY, DegreesZ;
+
 	public virtual void Start(){
 		transform.localRotation = Quaternion.identity;
 	}

@@ -3,6 +3,8 @@ using UnityEngine;
 [System.Serializable]
 public partial class PrefabLooping : MonoBehaviour
 {
+	public GameObject FXLoop;
+	public float intervalMin, intervalMax, positionFactor, killtime;
 
 	public virtual void Start(){
 		// The interval is drawn once here, so every burst repeats at that same spacing. The first

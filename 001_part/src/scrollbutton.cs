@@ -3,6 +3,12 @@ using UnityEngine;
 [System.Serializable]
 public partial class scrollbutton : MonoBehaviour
 {
+	public float NextClickInterval;
+	float NextClickTime;
+	bool Drag, DragBackground, TransformChanged;
+	GameObject ObjectToDrag;
+	Vector2 MouseCoord;
+
 	public scrollbutton(){
 	    NextClickInterval = 1;
 	}

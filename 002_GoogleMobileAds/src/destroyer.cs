@@ -18,9 +18,9 @@ public class destroyer : MonoBehaviour {
 			Application.LoadLevel("gameover");		
 		}
 		else{
-			// Anything else that reaches this trigger is destroyed.
+			// Anything else that reaches this trigger is destroyed, with its parent segment when it has one.
 			Debug.Log(c.gameObject.name);
-			if(c.transform.parent.gameObject==null)
+			if(c.transform.parent!=null)
 			Destroy(c.transform.parent.gameObject);
 			else
 			Destroy(c.gameObject);
