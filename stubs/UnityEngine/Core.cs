@@ -177,7 +177,7 @@ namespace UnityEngine
 			return c;
 		}
 
-		public void StopCoroutine(IEnumerator routine) => Host.routines.RemoveAll(c => c.e == routine);
+		public void StopCoroutine(IEnumerator routine) => Host.routines.FindAll(c => c.e == routine).ForEach(c => c.done = true);
 		public void InvokeRepeating(string methodName, float time, float repeatRate) => StartCoroutine(Repeat(methodName, time, repeatRate));
 		public static void print(object message) => Debug.Log(message);
 

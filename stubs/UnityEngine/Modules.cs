@@ -120,8 +120,9 @@ namespace UnityEngine
 				var t = b.transform;
 				t.position += (Vector3)(b.velocity * dt);
 				var me = b.GetComponent<Collider2D>();
+				if (me == null || me.isTrigger) continue;
 				foreach (var o in cols)
-					if (me != null && o != me && !me.isTrigger && !o.isTrigger && b.velocity.y <= 0 && Touch(me, o, out _) && t.position.y > o.transform.position.y)
+					if (o != me && !o.isTrigger && b.velocity.y <= 0 && Touch(me, o, out _) && t.position.y > o.transform.position.y)
 					{
 						t.position = new Vector3(t.position.x, o.transform.position.y + (o.size.y + me.size.y) / 2, t.position.z);
 						b.velocity.y = 0;
