@@ -12,8 +12,8 @@ public class PuzzleTests : Scene
 	// pixels a unit.
 	public PuzzleTests()
 	{
-		Make<Camera>("Main Camera").tag = "MainCamera";
-		GameObject.Find("Main Camera").transform.position = new Vector3(0, 0, -10);
+		var camera = Make<Camera>("Main Camera");
+		(camera.tag, camera.transform.position) = ("MainCamera", new Vector3(0, 0, -10));
 		Make("Panel", -3, 0);
 		foreach (var (name, y) in new[] { ("cat", 2f), ("dog", 0f), ("owl", -2f) })
 		{

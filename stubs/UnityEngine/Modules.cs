@@ -113,8 +113,9 @@ namespace UnityEngine
 		// contacts that began this step.
 		internal static void Step(float dt)
 		{
-			var cols = Host.live.SelectMany(g => g.comps.OfType<Collider2D>()).ToList();
-			foreach (var b in Host.live.Select(g => g.GetComponent<Rigidbody2D>()).Where(b => b != null))
+			var live = Host.live;
+			var cols = live.SelectMany(g => g.comps.OfType<Collider2D>()).ToList();
+			foreach (var b in live.Select(g => g.GetComponent<Rigidbody2D>()).Where(b => b != null))
 			{
 				b.velocity.y -= 9.81f * b.gravityScale * dt;
 				var t = b.transform;
