@@ -101,6 +101,10 @@ public class MenuTests : Scene
 		Frame();
 		Assert.True(GoogleMobileAdsDemoScript.level_name == "start" && Application.loadedLevelName == "start");
 		Assert.False(GoogleMobileAdsDemoScript.instance.interstitial.IsLoaded());
+		Make("lvl9").tag = "next";
+		Make<navigation_levels>("start button");
+		Frame(); // back still held: start is not loaded again
+		Assert.NotNull(GameObject.Find("start button"));
 		AdNetwork.fill = false;
 		Button("lvl4");
 		Input.SetKey(KeyCode.Escape, true);

@@ -77,6 +77,7 @@ public class PuzzleTests : Scene
 	public void Released_pictures_go_back_to_their_markers_two_seconds_later()
 	{
 		var dog = GameObject.Find("dog").transform;
+		Drag(-2.3f, 3, 2); // the cat is matched and gone first
 		Drag(-2.3f, 0, 0);
 		Input.SetMouseButton(0, false);
 		Frame();

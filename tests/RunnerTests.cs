@@ -124,6 +124,7 @@ public class RunnerTests : Scene
 	[Fact]
 	public void create_platforms_adds_one_segment_59_units_on()
 	{
+		new GameObject("segment"); // an older segment of the same name
 		var segment = new GameObject("segment");
 		segment.transform.position = new Vector3(10, -2, 0);
 		var trigger = Make<create_platforms>("trigger", 12, -2);
@@ -158,12 +159,16 @@ public class RunnerTests : Scene
 	[Fact]
 	public void enemy_creator_puts_an_enemy_on_one_platform_and_coins_on_others()
 	{
-		var segment = new GameObject("segment");
-		for (int i = 1; i <= 3; i++)
+		GameObject segment = null;
+		foreach (var x in new[] { 100, 0 }) // an older segment of the same name comes first
 		{
-			var plat = new GameObject("plat" + i);
-			plat.transform.parent = segment.transform;
-			Make(i.ToString(), i * 10, i).transform.parent = plat.transform;
+			segment = new GameObject("segment");
+			for (int i = 1; i <= 3; i++)
+			{
+				var plat = new GameObject("plat" + i);
+				plat.transform.parent = segment.transform;
+				Make(i.ToString(), x + i * 10, i).transform.parent = plat.transform;
+			}
 		}
 		var creator = segment.AddComponent<enemy_creator>();
 		(creator.enemy, creator.coin) = (Prefab("enemy", "enemy"), Prefab("coin", "coin"));

@@ -16,8 +16,8 @@ public class create_platforms : MonoBehaviour {
 
 	void OnTriggerEnter2D(Collider2D c){
 		if (c.gameObject.name == "player") {
-			// The next segment goes 59 units right of the parent, found by name.
-			pos = new Vector3 (GameObject.Find(transform.parent.gameObject.name).transform.position.x+59f,GameObject.Find(transform.parent.gameObject.name).transform.position.y,GameObject.Find(transform.parent.gameObject.name).transform.position.z);
+			// The next segment goes 59 units right of this trigger's own parent segment.
+			pos = new Vector3 (transform.parent.position.x+59f,transform.parent.position.y,transform.parent.position.z);
 			// cnt keeps each trigger to a single spawn however often it is hit.
 			if(cnt==0){
 				cnt++;

@@ -16,7 +16,7 @@ public class enemy_creator : MonoBehaviour {
 		int x = Random.Range (1, 4);
 		Debug.Log ("/" + gameObject.name + "/plat" + x + "/" + x);
 		// Spawn point is the child named x under "plat"+x of this object.
-		spawn = GameObject.Find ("/" + gameObject.name + "/plat" + x + "/" +x);	
+		spawn = transform.Find ("plat" + x + "/" +x).gameObject;	
 		Instantiate(enemy,spawn.transform.position,enemy.transform.rotation);
 		// Coins go on platforms 1 through n, with n from 1 to 3.
 		n=Random.Range(1,4);
@@ -24,7 +24,7 @@ public class enemy_creator : MonoBehaviour {
 		{
 			// Skips the platform holding the enemy; each coin's x is jittered up to 2 units.
 			if(spawn.name!=i.ToString())
-			Instantiate(coin,new Vector3(Random.Range(GameObject.Find("/" + gameObject.name + "/plat" + i + "/" +i).transform.position.x-2,GameObject.Find("/" + gameObject.name + "/plat" + i + "/" +i).transform.position.x+2),GameObject.Find("/" + gameObject.name + "/plat" + i + "/" +i).transform.position.y,0),coin.transform.rotation);
+			Instantiate(coin,new Vector3(Random.Range(transform.Find("plat" + i + "/" +i).position.x-2,transform.Find("plat" + i + "/" +i).position.x+2),transform.Find("plat" + i + "/" +i).position.y,0),coin.transform.rotation);
 		}
 	}
 	// Update is called once per frame

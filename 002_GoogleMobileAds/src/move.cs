@@ -134,7 +134,7 @@ public class move : MonoBehaviour {
 	
 	IEnumerator GoBack(GameObject g){
 		yield return new WaitForSeconds(2);
-		foreach(GameObject g1 in items){
+		foreach(GameObject g1 in GameObject.FindGameObjectsWithTag("Cartton")){
 			GameObject temp=GameObject.Find(g1.name+"pos");
 			// Pictures without a matching "pos" object stay where they are.
 			if(temp!=null){

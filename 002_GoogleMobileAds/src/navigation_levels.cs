@@ -22,9 +22,8 @@ void Start () {
 	
 // Update is called once per frame
 void Update () {
-		// GetKey is true every held frame, so holding back can call Show or LoadLevel more than
-		// once.
-		if (Input.GetKey (KeyCode.Escape)) {
+		// GetKeyDown is true only on the frame back is pressed, so holding it acts once.
+		if (Input.GetKeyDown (KeyCode.Escape)) {
 						if (GoogleMobileAdsDemoScript.instance.interstitial.IsLoaded ()) {
 								GoogleMobileAdsDemoScript.level_name = "start";
 								GoogleMobileAdsDemoScript.instance.interstitial.Show ();

@@ -8,8 +8,11 @@ namespace UnityEngine
 {
 	public class Object
 	{
-		public string name;
+		string n;
 		internal bool destroyed;
+
+		// As in the engine, a destroyed object's name can no longer be read.
+		public string name { get => destroyed ? throw new MissingReferenceException("The object has been destroyed") : n; set => n = value; }
 
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
@@ -139,6 +142,8 @@ namespace UnityEngine
 			}
 		}
 
+		// A path of child names below this one.
+		public Transform Find(string path) => path.Split('/').Aggregate(this, (t, n) => t?.children.FirstOrDefault(c => c.gameObject.name == n));
 		public void Rotate(float xAngle, float yAngle, float zAngle) => localRotation = lr * Quaternion.Euler(xAngle, yAngle, zAngle);
 		public void Translate(Vector3 translation) => position += rotation * translation;
 
@@ -191,6 +196,11 @@ namespace UnityEngine
 				yield return new WaitForSeconds(repeatRate);
 			}
 		}
+	}
+
+	public class MissingReferenceException : Exception
+	{
+		public MissingReferenceException(string message) : base(message) { }
 	}
 
 	public class WaitForSeconds

@@ -15,15 +15,17 @@ namespace UnityEngine
 	public static class Input
 	{
 		public static Vector3 mousePosition;
-		internal static HashSet<KeyCode> keys = new();
+		// Each held key, with the frame that sees it go down.
+		internal static Dictionary<KeyCode, int> keys = new();
 		internal static bool[] buttons = new bool[3];
 		internal static int[] upAt = new int[3];
-		public static bool GetKey(KeyCode key) => keys.Contains(key);
+		public static bool GetKey(KeyCode key) => keys.ContainsKey(key);
+		public static bool GetKeyDown(KeyCode key) => keys.GetValueOrDefault(key, -1) == Time.frameCount;
 		public static bool GetMouseButton(int button) => buttons[button];
 		public static bool GetMouseButtonUp(int button) => upAt[button] == Time.frameCount;
 
 		// The device's part: the host presses and releases.
-		public static void SetKey(KeyCode key, bool down) { if (down) keys.Add(key); else keys.Remove(key); }
+		public static void SetKey(KeyCode key, bool down) { if (!down) keys.Remove(key); else keys.TryAdd(key, Time.frameCount + 1); }
 		public static void SetMouseButton(int button, bool down)
 		{
 			if (buttons[button] && !down) upAt[button] = Time.frameCount + 1;
