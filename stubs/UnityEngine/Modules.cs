@@ -25,7 +25,7 @@ namespace UnityEngine
 		public static bool GetMouseButtonUp(int button) => upAt[button] == Time.frameCount;
 
 		// The device's part: the host presses and releases.
-		public static void SetKey(KeyCode key, bool down) { if (!down) keys.Remove(key); else keys.TryAdd(key, Time.frameCount + 1); }
+		public static void SetKey(KeyCode key, bool down) { if (down) keys.TryAdd(key, Time.frameCount + 1); else keys.Remove(key); }
 		public static void SetMouseButton(int button, bool down)
 		{
 			if (buttons[button] && !down) upAt[button] = Time.frameCount + 1;
