@@ -8,7 +8,7 @@ public class move : MonoBehaviour {
    public AudioClip welldone;
    public AudioClip nextlevel;
    GameObject target;
-   Color[] c={Color.cyan,Color.green,Color.yellow,Color.white};
+   Color[] colors={Color.cyan,Color.green,Color.yellow,Color.white};
    float dis;
    public int cnt=0;
    int ballon_cnt=0;
@@ -119,7 +119,7 @@ public class move : MonoBehaviour {
 		// rounds give 24 balloons.
 		for(int i=1;i<=4;i++){
 			// The prefab is recolored, so each new balloon gets one of the four colors.
-			ballon.GetComponent<SpriteRenderer>().color=c[Random.Range(0,4)];
+			ballon.GetComponent<SpriteRenderer>().color=colors[Random.Range(0,colors.Length)];
 			Instantiate(ballon,new Vector3(Random.Range(-4.5f,4.5f),gameObject.transform.position.y+2,0),ballon.transform.rotation);
 			ballon_cnt++;
 			yield return new WaitForSeconds(1);
@@ -134,12 +134,12 @@ public class move : MonoBehaviour {
 	
 	IEnumerator GoBack(GameObject g){
 		yield return new WaitForSeconds(2);
-		foreach(GameObject g1 in GameObject.FindGameObjectsWithTag("Cartton")){
-			GameObject temp=GameObject.Find(g1.name+"pos");
+		foreach(GameObject item in GameObject.FindGameObjectsWithTag("Cartton")){
+			GameObject marker=GameObject.Find(item.name+"pos");
 			// Pictures without a matching "pos" object stay where they are.
-			if(temp!=null){
-			g1.transform.position=temp.transform.position;
-			g1.transform.localScale=new Vector3(.5f,.5f,.5f);
+			if(marker!=null){
+			item.transform.position=marker.transform.position;
+			item.transform.localScale=new Vector3(.5f,.5f,.5f);
 				}
 			}
 		}

@@ -6,24 +6,24 @@ public class movment_endless : MonoBehaviour {
 	void Start () {
 	
 	}
-	private bool ground1;
+	private bool grounded;
 	private bool jump;
 	// Update is called once per frame
 	void Update () {
 		// A jump requested in the air stays pending and fires on landing.
 		if (jump) {
-						if (!ground1)
+						if (!grounded)
 								return;
-						// One push up and forward; clearing ground1 blocks another until touching
+						// One push up and forward; clearing grounded blocks another until touching
 						// ground.
 						rigidbody2D.AddForce (Vector2.up * 700);
 						gameObject.GetComponent<Animator> ().SetBool ("jump", true);
 						this.gameObject.GetComponentInChildren<ParticleSystem> ().renderer.enabled = true;
-		ground1=false;
+		grounded=false;
 		rigidbody2D.AddForce (Vector2.right * 200);
 		jump=false;
 				} else {
-			if(!ground1)
+			if(!grounded)
 				return;
 			gameObject.GetComponent<Animator>().SetBool("jump",false);
 			// Runs right at 5 units per second only while grounded.
@@ -35,7 +35,7 @@ public class movment_endless : MonoBehaviour {
 	void OnCollisionEnter2D(Collision2D c){
 				// Only "ground"-tagged contacts restore grounding and hide the jump particles.
 				if (c.gameObject.tag == "ground") {
-						ground1 = true;		
+						grounded = true;		
 						this.gameObject.GetComponentInChildren<ParticleSystem> ().renderer.enabled = false;
 				}
 	}

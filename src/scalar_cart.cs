@@ -8,9 +8,9 @@ public class scalar_cart : MonoBehaviour {
 		gameObject.transform.position = new Vector3 (GameObject.Find ("Panel").GetComponent<Transform> ().position.x + 0.7f, gameObject.transform.position.y, 0);
 		// Leaves a marker object named after this one plus "pos" that records the start position
 		// and scale.
-		GameObject osai = new GameObject (gameObject.name + "pos");
-		osai.transform.position = gameObject.transform.position;
-		osai.transform.localScale = gameObject.transform.localScale;
+		GameObject marker = new GameObject (gameObject.name + "pos");
+		marker.transform.position = gameObject.transform.position;
+		marker.transform.localScale = gameObject.transform.localScale;
 	}
 	
 	// Update is called once per frame
