@@ -8,8 +8,7 @@ public class enemy_creator : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		GameObject[] gs=GameObject.FindGameObjectsWithTag("coin");
-		foreach (GameObject g in gs) {
+		foreach (GameObject g in GameObject.FindGameObjectsWithTag("coin")) {
 			g.SetActive(true);
 		}
 		// Integer Random.Range excludes the upper bound, so x is 1, 2 or 3.

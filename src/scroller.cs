@@ -16,13 +16,11 @@ public class scroller : MonoBehaviour {
 	/// </summary>
 	public void UpArrowPressed()
 	{
-		ScrollLevel scroll = GetComponentInChildren<ScrollLevel>();
-		scroll.DraggedOnLeft();
+		GetComponentInChildren<ScrollLevel>().DraggedOnLeft();
 	}
 	
 	public void DownArrowPressed()
 	{
-		ScrollLevel scroll = GetComponentInChildren<ScrollLevel>();
-		scroll.DraggedOnRight();
+		GetComponentInChildren<ScrollLevel>().DraggedOnRight();
 	}
 }
