@@ -1,7 +1,7 @@
 using UnityEngine;
 
 [System.Serializable]
-public partial class ObjectSpin : MonoBehaviour
+public class ObjectSpin : MonoBehaviour
 {
 	// Degrees per second about each axis.
 	public float DegreesX, DegreesY, DegreesZ;

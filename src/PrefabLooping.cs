@@ -1,7 +1,7 @@
 using UnityEngine;
 
 [System.Serializable]
-public partial class PrefabLooping : MonoBehaviour
+public class PrefabLooping : MonoBehaviour
 {
 	public GameObject FXLoop;
 	public float intervalMin, intervalMax, positionFactor, killtime;

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 [System.Serializable]
-public partial class scrollbutton : MonoBehaviour
+public class scrollbutton : MonoBehaviour
 {
 	public float NextClickInterval;
 	float NextClickTime;
@@ -70,10 +70,8 @@ public partial class scrollbutton : MonoBehaviour
 		// over.
 		NextClickTime = Time.time + NextClickInterval;
     	Drag = true;
-    	if(Drag){
-    		ObjectToDrag = GameObject.Find("RemoteControlSpiderButton");
-			ObjectToDrag.transform.hasChanged = false;
-			TransformChanged = ObjectToDrag.transform.hasChanged;
-    	}
+    	ObjectToDrag = GameObject.Find("RemoteControlSpiderButton");
+		ObjectToDrag.transform.hasChanged = false;
+		TransformChanged = ObjectToDrag.transform.hasChanged;
 	}
 }
