@@ -33,7 +33,7 @@ public class move : MonoBehaviour {
 
 	}
 	
-	// Update is called once per frame */
+	// Update is called once per frame
 	void Update()
 	{
 		// Three matches start the celebration; call keeps it from restarting each frame.
