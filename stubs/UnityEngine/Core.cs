@@ -64,15 +64,7 @@ namespace UnityEngine
 			return c;
 		}
 
-		// A name with '/' is a path of names up the hierarchy; a leading '/' starts it at a root.
-		public static GameObject Find(string name)
-		{
-			var path = name.Split('/');
-			return Host.live.FirstOrDefault(g => At(g.transform, path, path.Length - 1));
-		}
-
-		static bool At(Transform t, string[] p, int i) =>
-			i < 0 || (p[i] == "" ? i == 0 && t == null : t != null && t.gameObject.name == p[i] && At(t.parent, p, i - 1));
+		public static GameObject Find(string name) => Host.live.FirstOrDefault(g => g.name == name);
 		public static GameObject[] FindGameObjectsWithTag(string tag) => Host.live.Where(g => g.tag == tag).ToArray();
 		public static GameObject FindGameObjectWithTag(string tag) => FindGameObjectsWithTag(tag).FirstOrDefault();
 
